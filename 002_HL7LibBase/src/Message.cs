@@ -63,20 +63,18 @@ namespace HL7Lib.Base
         /// </summary>
         public Message()
         {
-
+            // The lists must exist before Parse, because SetStrings and SetSegName add to them.
+            this.Segments = new List<Segment>();
+            this.SegmentNames = new List<string>();
+            this.SegmentStrings = new List<string>();
         }
 
         /// <summary>
         /// Creates a new hl7 messgae object containing all parsed message data.
         /// </summary>
         /// <param name="HL7Message"></param>
-        public Message(string HL7Message)
+        public Message(string HL7Message) : this()
         {
-            // The lists must exist before Parse, because SetStrings and SetSegName add to them.
-            // With the parameterless constructor they are null until the caller assigns them.
-            this.Segments = new List<Segment>();
-            this.SegmentNames = new List<string>();
-            this.SegmentStrings = new List<string>();
             // Parse adds to these lists rather than replacing them, so calling it again appends
             // another message.
             this.Parse(HL7Message);
@@ -100,13 +98,14 @@ namespace HL7Lib.Base
                 // the split.
                 if (!string.IsNullOrEmpty(seg.Trim()))
                 {
-                    // The name is found with the field separator in use before this line. For an
-                    // MSH line the name is assumed to end at position 3 whatever the separator is.
+                    // An MSH line names its own field separator at position 3, so it is read before
+                    // the name is split off. Other lines use the field separator in use before them.
+                    if (seg.ToUpper().StartsWith("MSH"))
+                        FSeperator = seg.Substring(3, 1);
                     String segname = SetSegName(seg);
                     if (segname == "MSH")
                     {
                         //set the seperators for future use
-                        FSeperator = seg.Substring(3, 1);
                         // Positions 4 to 7 are taken in the order component, repeat, escape,
                         // subcomponent. "MSH|^~\&" gives '^', '~', '\' and '&'.
                         CSeperator = seg.Substring(4, 1);
@@ -2247,7 +2246,7 @@ namespace HL7Lib.Base
             // Fields 1 and 2 are overwritten after the loop, because splitting the encoding
             // characters on the component separator had broken them apart. For "^~\&", component 0
             // got "" and component 1 got "~\&" before this.
-            msh.Fields[1].Components[0].Value = "|";
+            msh.Fields[1].Components[0].Value = FSeperator;
             // Rebuilds MSH-2 from the separators read in Parse, in the order component, repeat,
             // escape, subcomponent. This runs after the loop, so the escape character kept here is
             // not stripped.
