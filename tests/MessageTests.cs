@@ -41,11 +41,12 @@ namespace HL7.Tests
         }
 
         /// <summary>
-        /// Every defined name but MSH, whose first fields hold the separators (see the first test).
+        /// Every defined name but the headers MSH, FHS and BHS, whose first fields hold the separators
+        /// (see MessageWithItsOwnSeparators).
         /// </summary>
         public static IEnumerable<object[]> SegmentNames()
         {
-            return typeof(Segments).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.Name != "MSH").Select(f => new object[] { f.Name });
+            return typeof(Segments).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !new[] { "MSH", "FHS", "BHS" }.Contains(f.Name)).Select(f => new object[] { f.Name });
         }
 
         [Theory]
@@ -63,12 +64,12 @@ namespace HL7.Tests
         public void ParseRules()
         {
             // ADD has one field and PID-2 (CX) ten components: what lies beyond is dropped.
-            Message msg = new Message("ADD|a|b\nPID|1|1^2^3^4^5^6^7^8^9^10^11\r\nNTE|1||a\\T\\b\rpv1|1\rXYZ|1");
+            Message msg = new Message("ADD|a|b\nPID|1|1^2^3^4^5^6^7^8^9^10^11\r\nNTE|1||a\\T\\b\\F\\\\S\\\\R\\\\E\\\\H\\c\rpv1|1\rXYZ|1");
             Assert.Equal(2, msg.Segments[0].Fields.Count);
             Assert.Equal("a", msg.Segments[0].Fields[1].Components[0].Value);
             Assert.Equal(10, msg.Segments[1].Fields[2].Components.Count);
             Assert.Equal("10", msg.Segments[1].Fields[2].Components[9].Value);
-            Assert.Equal("aTb", msg.Segments[2].Fields[3].Components[0].Value);
+            Assert.Equal("a&b|^~\\Hc", msg.Segments[2].Fields[3].Components[0].Value);
             Assert.Equal("PV1", msg.Segments[3].Name);
             Assert.Equal(4, msg.Segments.Count);
             Assert.Equal(new[] { "ADD", "PID", "NTE", "PV1", "XYZ" }, msg.SegmentNames);
@@ -93,7 +94,12 @@ namespace HL7.Tests
         [Fact]
         public void MessageWithItsOwnSeparators()
         {
-            Message msg = new Message("MSH#*~\\&#APP#FAC\rPID#1####DOE*JOHN");
+            Message msg = new Message("FHS#*~\\&#FILEAPP\rBHS#*~\\&#BATCHAPP\rMSH#*~\\&#APP#FAC\rPID#1####DOE*JOHN");
+
+            Assert.Equal("#", Find(msg, "FHS-1.1").Value);
+            Assert.Equal("*~\\&", Find(msg, "FHS-2.1").Value);
+            Assert.Equal("FILEAPP", Find(msg, "FHS-3.1").Value);
+            Assert.Equal("BATCHAPP", Find(msg, "BHS-3.1").Value);
 
             Assert.Equal("#", Find(msg, "MSH-1.1").Value);
             Assert.Equal("*~\\&", Find(msg, "MSH-2.1").Value);

@@ -25,8 +25,11 @@ namespace HL7_Analyst
                 foreach (string f in Directory.GetFiles("Help", "*.rtf", SearchOption.TopDirectoryOnly))
                 {
                     FileInfo fi = new FileInfo(f);
-                    // The list shows titles only; selection appends .rtf again.
-                    string help_item = fi.Name.Replace(".rtf", "");
+                    // The list shows titles only; selection appends .rtf again, so only files whose
+                    // extension is .rtf are listed ("*.rtf" also matches ".rtfx" on Windows).
+                    if (!fi.Extension.Equals(".rtf", StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    string help_item = Path.GetFileNameWithoutExtension(fi.Name);
                     lbHelpItems.Items.Add(help_item);
                 }
             }

@@ -31,8 +31,8 @@ namespace HL7Lib.Base
         /// </summary>
         public string FieldRepeatSeperator { get { return FRSeperator; } set { FRSeperator = value; } }
         /// <summary>
-        /// Every occurrence of this character is removed from parsed values. Changing it changes
-        /// which characters are stripped.
+        /// Parsed values have their delimiter escape sequences decoded and every other occurrence of
+        /// this character removed. Changing it changes which sequences are read.
         /// </summary>
         private string ECharacter = "\\"; //def: 92
         /// <summary>
@@ -98,12 +98,14 @@ namespace HL7Lib.Base
                 // the split.
                 if (!string.IsNullOrEmpty(seg.Trim()))
                 {
-                    // An MSH line names its own field separator at position 3, so it is read before
-                    // the name is split off. Other lines use the field separator in use before them.
-                    if (seg.ToUpper().StartsWith("MSH"))
+                    // A message, file or batch header (MSH, FHS, BHS) names its own field separator
+                    // at position 3, so it is read before the name is split off. Other lines use the
+                    // field separator in use before them.
+                    String head = seg.ToUpper();
+                    if (head.StartsWith("MSH") || head.StartsWith("FHS") || head.StartsWith("BHS"))
                         FSeperator = seg.Substring(3, 1);
                     String segname = SetSegName(seg);
-                    if (segname == "MSH")
+                    if (segname == "MSH" || segname == "FHS" || segname == "BHS")
                     {
                         //set the seperators for future use
                         // Positions 4 to 7 are taken in the order component, repeat, escape,
@@ -629,9 +631,43 @@ namespace HL7Lib.Base
         }
 
         /// <summary>
+        /// Decodes the escape sequences for the delimiters: \F\, \S\, \T\, \R\ and \E\ (shown with the
+        /// default escape character) give the field, component, subcomponent and repeat separators
+        /// and the escape character. Any other escape character is removed, so "\H\" gives "H".
+        /// </summary>
+        private String Unescape(String value)
+        {
+            String[] parts = value.Split(new string[] { ECharacter }, StringSplitOptions.None);
+            // Odd indexes lie between two escape characters.
+            for (int i = 1; i < parts.Length - 1; i += 2)
+            {
+                switch (parts[i])
+                {
+                    case "F":
+                        parts[i] = FSeperator;
+                        break;
+                    case "S":
+                        parts[i] = CSeperator;
+                        break;
+                    case "T":
+                        parts[i] = SCSeperator;
+                        break;
+                    case "R":
+                        parts[i] = FRSeperator;
+                        break;
+                    case "E":
+                        parts[i] = ECharacter;
+                        break;
+                }
+            }
+            return String.Concat(parts);
+        }
+
+        /// <summary>
         /// Shared pattern for every Parse method. Field i and component j of the input go to
-        /// Fields[i].Components[j] of a segment built from its definition, with every escape
-        /// character removed. ID is "NAME-i.(j+1)", so PID field 3, component 0, gets "PID-3.1".
+        /// Fields[i].Components[j] of a segment built from its definition, with its escape
+        /// sequences read by Unescape. ID is "NAME-i.(j+1)", so PID field 3, component 0, gets
+        /// "PID-3.1".
         /// </summary>
         private Segment ParseABS(List<List<String>> HL7Segment) //Abstract
         {
@@ -645,9 +681,9 @@ namespace HL7Lib.Base
                     // are kept.
                     try
                     {
-                        // Replace removes every occurrence of the escape character, so "a\T\b"
-                        // with "\" becomes "aTb".
-                        abs.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        // Unescape decodes the delimiter escape sequences, so "a\T\b" with "\" and
+                        // "&" becomes "a&b".
+                        abs.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         // Components are numbered from 1 and fields from their index. Field index
                         // 0 is the segment name, which gets the ID "NAME-0.1".
                         abs.Fields[i].Components[j].ID = abs.Name + "-" + i + "." + (j + 1);
@@ -671,7 +707,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        acc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        acc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         acc.Fields[i].Components[j].ID = acc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -693,7 +729,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        add.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        add.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         add.Fields[i].Components[j].ID = add.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -715,7 +751,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        aff.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        aff.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         aff.Fields[i].Components[j].ID = aff.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -737,7 +773,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        aig.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        aig.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         aig.Fields[i].Components[j].ID = aig.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -759,7 +795,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ail.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ail.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ail.Fields[i].Components[j].ID = ail.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -781,7 +817,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        aip.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        aip.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         aip.Fields[i].Components[j].ID = aip.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -803,7 +839,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ais.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ais.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ais.Fields[i].Components[j].ID = ais.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -825,7 +861,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        al.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        al.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         al.Fields[i].Components[j].ID = al.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -847,7 +883,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        apr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        apr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         apr.Fields[i].Components[j].ID = apr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -869,7 +905,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        arq.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        arq.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         arq.Fields[i].Components[j].ID = arq.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -891,7 +927,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        aut.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        aut.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         aut.Fields[i].Components[j].ID = aut.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -902,7 +938,7 @@ namespace HL7Lib.Base
         }
 
         /// <summary>
-        /// Same mapping as ParseABS, using the BHS definition. Its separator fields are not rebuilt
+        /// Same mapping as ParseABS, using the BHS definition. Its separator fields are rebuilt
         /// the way they are for MSH.
         /// </summary>
         private Segment ParseBHS(List<List<String>> HL7Segment) //Batch Header
@@ -914,13 +950,15 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        bhs.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        bhs.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         bhs.Fields[i].Components[j].ID = bhs.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
                     catch (IndexOutOfRangeException) { }
                 }
             }
+            bhs.Fields[1].Components[0].Value = FSeperator;
+            bhs.Fields[2].Components[0].Value = CSeperator + FRSeperator + ECharacter + SCSeperator;
             return bhs;
         }
 
@@ -936,7 +974,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        blc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        blc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         blc.Fields[i].Components[j].ID = blc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -958,7 +996,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        blg.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        blg.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         blg.Fields[i].Components[j].ID = blg.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -980,7 +1018,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        bpo.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        bpo.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         bpo.Fields[i].Components[j].ID = bpo.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1002,7 +1040,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        bpx.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        bpx.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         bpx.Fields[i].Components[j].ID = bpx.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1024,7 +1062,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        bts.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        bts.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         bts.Fields[i].Components[j].ID = bts.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1046,7 +1084,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        btx.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        btx.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         btx.Fields[i].Components[j].ID = btx.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1068,7 +1106,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cdm.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cdm.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cdm.Fields[i].Components[j].ID = cdm.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1090,7 +1128,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cer.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cer.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cer.Fields[i].Components[j].ID = cer.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1112,7 +1150,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cm0.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cm0.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cm0.Fields[i].Components[j].ID = cm0.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1134,7 +1172,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cm1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cm1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cm1.Fields[i].Components[j].ID = cm1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1156,7 +1194,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cm2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cm2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cm2.Fields[i].Components[j].ID = cm2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1178,7 +1216,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cns.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cns.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cns.Fields[i].Components[j].ID = cns.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1200,7 +1238,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        con.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        con.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         con.Fields[i].Components[j].ID = con.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1222,7 +1260,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        csp.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        csp.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         csp.Fields[i].Components[j].ID = csp.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1244,7 +1282,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        csr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        csr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         csr.Fields[i].Components[j].ID = csr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1266,7 +1304,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        css.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        css.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         css.Fields[i].Components[j].ID = css.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1288,7 +1326,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ctd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ctd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ctd.Fields[i].Components[j].ID = ctd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1310,7 +1348,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        cti.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        cti.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         cti.Fields[i].Components[j].ID = cti.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1332,7 +1370,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        db.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        db.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         db.Fields[i].Components[j].ID = db.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1354,7 +1392,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        dg.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        dg.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         dg.Fields[i].Components[j].ID = dg.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1376,7 +1414,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        drg.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        drg.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         drg.Fields[i].Components[j].ID = drg.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1398,7 +1436,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        dsc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        dsc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         dsc.Fields[i].Components[j].ID = dsc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1420,7 +1458,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        dsp.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        dsp.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         dsp.Fields[i].Components[j].ID = dsp.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1442,7 +1480,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ecd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ecd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ecd.Fields[i].Components[j].ID = ecd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1464,7 +1502,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ecr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ecr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ecr.Fields[i].Components[j].ID = ecr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1486,7 +1524,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        edu.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        edu.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         edu.Fields[i].Components[j].ID = edu.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1508,7 +1546,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        eql.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        eql.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         eql.Fields[i].Components[j].ID = eql.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1530,7 +1568,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        eqp.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        eqp.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         eqp.Fields[i].Components[j].ID = eqp.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1552,7 +1590,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        equ.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        equ.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         equ.Fields[i].Components[j].ID = equ.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1574,7 +1612,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        erq.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        erq.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         erq.Fields[i].Components[j].ID = erq.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1596,7 +1634,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        err.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        err.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         err.Fields[i].Components[j].ID = err.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1618,7 +1656,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        evn.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        evn.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         evn.Fields[i].Components[j].ID = evn.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1640,7 +1678,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        fac.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        fac.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         fac.Fields[i].Components[j].ID = fac.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1651,7 +1689,7 @@ namespace HL7Lib.Base
         }
 
         /// <summary>
-        /// Same mapping as ParseABS, using the FHS definition. Its separator fields are not rebuilt
+        /// Same mapping as ParseABS, using the FHS definition. Its separator fields are rebuilt
         /// the way they are for MSH.
         /// </summary>
         private Segment ParseFHS(List<List<String>> HL7Segment) //File header
@@ -1663,13 +1701,15 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        fhs.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        fhs.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         fhs.Fields[i].Components[j].ID = fhs.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
                     catch (IndexOutOfRangeException) { }
                 }
             }
+            fhs.Fields[1].Components[0].Value = FSeperator;
+            fhs.Fields[2].Components[0].Value = CSeperator + FRSeperator + ECharacter + SCSeperator;
             return fhs;
         }
 
@@ -1685,7 +1725,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ft.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ft.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ft.Fields[i].Components[j].ID = ft.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1707,7 +1747,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        fts.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        fts.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         fts.Fields[i].Components[j].ID = fts.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1729,7 +1769,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        gol.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        gol.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         gol.Fields[i].Components[j].ID = gol.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1751,7 +1791,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        gp1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        gp1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         gp1.Fields[i].Components[j].ID = gp1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1773,7 +1813,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        gp2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        gp2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         gp2.Fields[i].Components[j].ID = gp2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1795,7 +1835,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        gt.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        gt.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         gt.Fields[i].Components[j].ID = gt.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1817,7 +1857,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        iam.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        iam.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         iam.Fields[i].Components[j].ID = iam.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1839,7 +1879,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        iim.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        iim.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         iim.Fields[i].Components[j].ID = iim.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1861,7 +1901,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        iin1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        iin1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         iin1.Fields[i].Components[j].ID = iin1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1883,7 +1923,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        iin2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        iin2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         iin2.Fields[i].Components[j].ID = iin2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1905,7 +1945,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        iin3.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        iin3.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         iin3.Fields[i].Components[j].ID = iin3.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1927,7 +1967,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        inv.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        inv.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         inv.Fields[i].Components[j].ID = inv.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1949,7 +1989,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ipc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ipc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ipc.Fields[i].Components[j].ID = ipc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1971,7 +2011,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        isd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        isd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         isd.Fields[i].Components[j].ID = isd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -1993,7 +2033,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        lan.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        lan.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         lan.Fields[i].Components[j].ID = lan.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2015,7 +2055,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        lcc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        lcc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         lcc.Fields[i].Components[j].ID = lcc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2037,7 +2077,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        lch.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        lch.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         lch.Fields[i].Components[j].ID = lch.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2059,7 +2099,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ldp.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ldp.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ldp.Fields[i].Components[j].ID = ldp.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2081,7 +2121,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        loc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        loc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         loc.Fields[i].Components[j].ID = loc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2103,7 +2143,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        lrl.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        lrl.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         lrl.Fields[i].Components[j].ID = lrl.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2125,7 +2165,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        mfa.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        mfa.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         mfa.Fields[i].Components[j].ID = mfa.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2147,7 +2187,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        mfe.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        mfe.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         mfe.Fields[i].Components[j].ID = mfe.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2169,7 +2209,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        mfi.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        mfi.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         mfi.Fields[i].Components[j].ID = mfi.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2191,7 +2231,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        mrg.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        mrg.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         mrg.Fields[i].Components[j].ID = mrg.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2213,7 +2253,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ms.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ms.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ms.Fields[i].Components[j].ID = ms.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2236,7 +2276,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        msh.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        msh.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         msh.Fields[i].Components[j].ID = msh.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2266,7 +2306,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        nck.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        nck.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         nck.Fields[i].Components[j].ID = nck.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2288,7 +2328,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        nds.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        nds.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         nds.Fields[i].Components[j].ID = nds.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2310,7 +2350,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        nk.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        nk.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         nk.Fields[i].Components[j].ID = nk.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2332,7 +2372,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        npu.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        npu.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         npu.Fields[i].Components[j].ID = npu.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2354,7 +2394,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        nsc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        nsc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         nsc.Fields[i].Components[j].ID = nsc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2376,7 +2416,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        nst.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        nst.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         nst.Fields[i].Components[j].ID = nst.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2398,7 +2438,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ntc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ntc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ntc.Fields[i].Components[j].ID = ntc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2420,7 +2460,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        obr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        obr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         obr.Fields[i].Components[j].ID = obr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2442,7 +2482,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        obx.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        obx.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         obx.Fields[i].Components[j].ID = obx.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2464,7 +2504,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ods.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ods.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ods.Fields[i].Components[j].ID = ods.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2486,7 +2526,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        odt.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        odt.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         odt.Fields[i].Components[j].ID = odt.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2508,7 +2548,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om1.Fields[i].Components[j].ID = om1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2530,7 +2570,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om2.Fields[i].Components[j].ID = om2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2552,7 +2592,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om3.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om3.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om3.Fields[i].Components[j].ID = om3.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2574,7 +2614,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om4.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om4.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om4.Fields[i].Components[j].ID = om4.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2596,7 +2636,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om5.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om5.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om5.Fields[i].Components[j].ID = om5.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2618,7 +2658,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om6.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om6.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om6.Fields[i].Components[j].ID = om6.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2640,7 +2680,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        om7.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        om7.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         om7.Fields[i].Components[j].ID = om7.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2662,7 +2702,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        orc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        orc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         orc.Fields[i].Components[j].ID = orc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2684,7 +2724,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        org.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        org.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         org.Fields[i].Components[j].ID = org.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2706,7 +2746,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ovr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ovr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ovr.Fields[i].Components[j].ID = ovr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2728,7 +2768,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pcr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pcr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pcr.Fields[i].Components[j].ID = pcr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2750,7 +2790,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pd1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pd1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pd1.Fields[i].Components[j].ID = pd1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2772,7 +2812,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pda.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pda.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pda.Fields[i].Components[j].ID = pda.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2794,7 +2834,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pdc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pdc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pdc.Fields[i].Components[j].ID = pdc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2816,7 +2856,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        peo.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        peo.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         peo.Fields[i].Components[j].ID = peo.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2838,7 +2878,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pes.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pes.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pes.Fields[i].Components[j].ID = pes.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2860,7 +2900,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pid.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pid.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pid.Fields[i].Components[j].ID = pid.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2882,7 +2922,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pr1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pr1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pr1.Fields[i].Components[j].ID = pr1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2904,7 +2944,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pra.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pra.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pra.Fields[i].Components[j].ID = pra.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2926,7 +2966,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        prb.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        prb.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         prb.Fields[i].Components[j].ID = prb.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2948,7 +2988,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        prc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        prc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         prc.Fields[i].Components[j].ID = prc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2970,7 +3010,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        prd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        prd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         prd.Fields[i].Components[j].ID = prd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -2992,7 +3032,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        psh.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        psh.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         psh.Fields[i].Components[j].ID = psh.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3014,7 +3054,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pth.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pth.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pth.Fields[i].Components[j].ID = pth.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3036,7 +3076,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pv1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pv1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pv1.Fields[i].Components[j].ID = pv1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3058,7 +3098,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        pv2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        pv2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         pv2.Fields[i].Components[j].ID = pv2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3080,7 +3120,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qak.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qak.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qak.Fields[i].Components[j].ID = qak.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3102,7 +3142,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qid.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qid.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qid.Fields[i].Components[j].ID = qid.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3124,7 +3164,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qpd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qpd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qpd.Fields[i].Components[j].ID = qpd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3146,7 +3186,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qrd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qrd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qrd.Fields[i].Components[j].ID = qrd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3168,7 +3208,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qrf.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qrf.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qrf.Fields[i].Components[j].ID = qrf.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3190,7 +3230,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        qri.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        qri.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         qri.Fields[i].Components[j].ID = qri.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3212,7 +3252,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rcp.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rcp.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rcp.Fields[i].Components[j].ID = rcp.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3234,7 +3274,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rdf.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rdf.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rdf.Fields[i].Components[j].ID = rdf.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3256,7 +3296,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rf1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rf1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rf1.Fields[i].Components[j].ID = rf1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3278,7 +3318,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rgs.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rgs.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rgs.Fields[i].Components[j].ID = rgs.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3300,7 +3340,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rmi.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rmi.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rmi.Fields[i].Components[j].ID = rmi.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3322,7 +3362,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rol.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rol.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rol.Fields[i].Components[j].ID = rol.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3344,7 +3384,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rq1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rq1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rq1.Fields[i].Components[j].ID = rq1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3366,7 +3406,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rqd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rqd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rqd.Fields[i].Components[j].ID = rqd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3388,7 +3428,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxa.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxa.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxa.Fields[i].Components[j].ID = rxa.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3410,7 +3450,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxc.Fields[i].Components[j].ID = rxc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3432,7 +3472,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxd.Fields[i].Components[j].ID = rxd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3454,7 +3494,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxe.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxe.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxe.Fields[i].Components[j].ID = rxe.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3476,7 +3516,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxg.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxg.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxg.Fields[i].Components[j].ID = rxg.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3498,7 +3538,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxo.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxo.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxo.Fields[i].Components[j].ID = rxo.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3520,7 +3560,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        rxr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        rxr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         rxr.Fields[i].Components[j].ID = rxr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3542,7 +3582,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        sac.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        sac.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         sac.Fields[i].Components[j].ID = sac.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3564,7 +3604,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        sch.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        sch.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         sch.Fields[i].Components[j].ID = sch.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3586,7 +3626,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        sft.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        sft.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         sft.Fields[i].Components[j].ID = sft.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3608,7 +3648,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        sid.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        sid.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         sid.Fields[i].Components[j].ID = sid.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3630,7 +3670,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        spm.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        spm.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         spm.Fields[i].Components[j].ID = spm.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3652,7 +3692,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        spr.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        spr.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         spr.Fields[i].Components[j].ID = spr.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3674,7 +3714,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        stf.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        stf.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         stf.Fields[i].Components[j].ID = stf.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3696,7 +3736,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        tcc.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        tcc.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         tcc.Fields[i].Components[j].ID = tcc.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3718,7 +3758,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        tcd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        tcd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         tcd.Fields[i].Components[j].ID = tcd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3740,7 +3780,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        tq.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        tq.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         tq.Fields[i].Components[j].ID = tq.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3762,7 +3802,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        tq2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        tq2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         tq2.Fields[i].Components[j].ID = tq2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3784,7 +3824,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        txa.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        txa.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         txa.Fields[i].Components[j].ID = txa.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3806,7 +3846,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ub1.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ub1.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ub1.Fields[i].Components[j].ID = ub1.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3828,7 +3868,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        ub2.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        ub2.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         ub2.Fields[i].Components[j].ID = ub2.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3850,7 +3890,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        urd.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        urd.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         urd.Fields[i].Components[j].ID = urd.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3872,7 +3912,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        urs.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        urs.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         urs.Fields[i].Components[j].ID = urs.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3894,7 +3934,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        var.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        var.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         var.Fields[i].Components[j].ID = var.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
@@ -3916,7 +3956,7 @@ namespace HL7Lib.Base
                 {
                     try
                     {
-                        vtq.Fields[i].Components[j].Value = HL7Segment[i][j].Replace(EscapeCharacter, "");
+                        vtq.Fields[i].Components[j].Value = Unescape(HL7Segment[i][j]);
                         vtq.Fields[i].Components[j].ID = vtq.Name + "-" + i + "." + (j + 1);
                     }
                     catch (ArgumentOutOfRangeException) { }
