@@ -12,7 +12,7 @@ namespace HL7Lib.Base
         /// </summary>
         public String ID { get; set; }
         /// <summary>
-        /// The value of the component, with escape characters removed.
+        /// The value of the component, with its delimiter escape sequences decoded.
         /// </summary>
         public String Value { get; set; }
     }
