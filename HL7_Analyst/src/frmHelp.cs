@@ -29,8 +29,7 @@ namespace HL7_Analyst
                     // extension is .rtf are listed ("*.rtf" also matches ".rtfx" on Windows).
                     if (!fi.Extension.Equals(".rtf", StringComparison.OrdinalIgnoreCase))
                         continue;
-                    string help_item = Path.GetFileNameWithoutExtension(fi.Name);
-                    lbHelpItems.Items.Add(help_item);
+                    lbHelpItems.Items.Add(Path.GetFileNameWithoutExtension(fi.Name));
                 }
             }
         }
